@@ -48,8 +48,7 @@ public class EventDispatcher : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs over a copy, so a handler may remove itself or dispatch again; a handler removed meanwhile
-    /// is skipped.
+    /// Runs over a copy, so a handler may remove itself or dispatch again while it runs.
     /// </summary>
     public void Dispatch(string name, System.EventArgs args)
     {
@@ -57,10 +56,7 @@ public class EventDispatcher : MonoBehaviour
         if (!handlers.TryGetValue(name, out list))
             return;
         foreach (System.Action<System.EventArgs> handler in list.ToArray())
-        {
-            if (list.Contains(handler))
-                handler(args);
-        }
+            handler(args);
     }
 
     /// <summary>
