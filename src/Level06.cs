@@ -45,13 +45,13 @@ public class Level06 : MonoBehaviour, IEventListener {
 
 		// Range with ints excludes 6, so the monster lane is 1 to 5 and lane 3 is centerX.
 		int minotaur = Random.Range(1, 6);
-		Vector3 position = new Vector3(miner.position.x, miner.position.y, miner.position.z);
+		Vector3 position = miner.position;
 		// Offset from the centre lane, e.g. index 5 with minerX 2 gives centerX + 4.
 		position.x = centerX + (index - 3) * minerX[step - 1];
 		position.y = minerY[step - 1];
 		miner.position = position;
 		float scale = scales[step - 1];
-		miner.transform.localScale = new Vector3(scale, scale, scale);
+		miner.localScale = new Vector3(scale, scale, scale);
 		// The position is reused for the monster lane to place the explosion or bomb.
 		position.x = centerX + (minotaur - 3) * minerX[step - 1];
 		if (minotaur == index) {
@@ -65,7 +65,7 @@ public class Level06 : MonoBehaviour, IEventListener {
 			bombs[step-1].SetActive(true);
 			bombs[step-1].transform.position = position;
 			// Surviving the sixth step wins after one second.
-			if (step == 6) {
+			if (step == maxSteps) {
 				EventDispatcher.Instance.DelayedDispatch ("win", 1f);
 				end = true;
 			}
