@@ -94,12 +94,11 @@ public class Level03 : MonoBehaviour, IEventListener
         machineAnimator.Play("redbutton");
         text.text = "GAME OVER";
 
-            machineAnimator.Play("trolllaugh");
-            end = true;
-            RemoveEventHandlers();
-            RedButtonReleased.SetActive(false);
-            EventDispatcher.Instance.DelayedDispatch("lose", 2f);
-            RemoveEventHandlers();
+        machineAnimator.Play("trolllaugh");
+        end = true;
+        RemoveEventHandlers();
+        RedButtonReleased.SetActive(false);
+        EventDispatcher.Instance.DelayedDispatch("lose", 2f);
     }
 
     /// <summary>
