@@ -20,13 +20,13 @@ public class Level03 : MonoBehaviour, IEventListener
     public Transform GreenButton;
 
     /// <summary>
-    /// from is the target shown to the player; it moves up once count reaches it.
+    /// target is shown to the player; it moves up once count reaches it.
     /// </summary>
     private int count = 0;
-    private int from = 100;
+    private int target = 100;
     private bool end = false;
 
-    private bool screwFound = false;
+    private bool screwDriverFound = false;
     private bool topopened = false;
     private List<bool> screws = new List<bool> { false, false, false, false };
 
@@ -71,8 +71,8 @@ public class Level03 : MonoBehaviour, IEventListener
         // From 100 on, the target rises with the count, e.g. count 100 shows "100 / 101".
         count++;
         if (count >= 100)
-            from++;
-        text.text = string.Format("{0} / {1}", count, from);
+            target++;
+        text.text = string.Format("{0} / {1}", count, target);
 
         //Change buttons
         if (count > 20 && Random.Range(0, 20) == 0)
@@ -110,7 +110,7 @@ public class Level03 : MonoBehaviour, IEventListener
             return;
 
         machineAnimator.Play("screwDriverFound");
-        screwFound = true;
+        screwDriverFound = true;
         screwDriver.sortingOrder = 30;
     }
 
@@ -120,7 +120,7 @@ public class Level03 : MonoBehaviour, IEventListener
     /// </summary>
     public void OnScrewClicked(System.EventArgs args)
     {
-        if (!screwFound)
+        if (!screwDriverFound)
             return;
         if (!machineAnimator.GetCurrentAnimatorStateInfo(0).IsName("Idle"))
             return;
